@@ -98,4 +98,13 @@ namespace Zalnodor.Music.Types
         /// </summary>
         UpdateBoth = 3,
     }
+
+    ///<summary>
+    /// 曲情報の更新対象
+    ///</summary>
+    [Flags]
+    public enum UpdateSongsMask : uint
+    {
+        None = 0,
+    }
 }

@@ -95,6 +95,11 @@ namespace Zalnodor.Music.Types
         System.Collections.Generic.IList<string> STR_VALUE { get; set; }
     }
 
+    /// <summary>転送対象属性の一覧</summary>
+    public interface ISongAttributes : System.Collections.Generic.IList<ISongAttribute>
+    {
+    }
+
     /// <summary>
     /// 曲情報のファイル情報を表現する機能を提供します。
     /// </summary>
