@@ -23,7 +23,7 @@ namespace Zalnodor.Music.Database
     public DataTable CopySongTable(int targetID)
     {
       // : Discard targetID
-      return _song;
+      return _song.Copy();
     }
     //****************************************************************
     /// <summary>
@@ -34,13 +34,12 @@ namespace Zalnodor.Music.Database
     public DataTable CopyPlaylistSongTable(int targetID)
     {
       // : Discard targetID
-      return _playlistSong;
+      return _playlistSong.Copy();
     }
     //****************************************************************
     public void Dispose()
     {
-      // Nulls each table after disposing it, so a second Dispose does nothing, while the copy
-      // methods then return null.
+      // Nulls each table after disposing it, so a second Dispose does nothing.
       if (_song != null) { _song.Dispose(); _song = null; }
       if (_playlistSong != null) { _playlistSong.Dispose(); _playlistSong = null; }
     }
