@@ -393,7 +393,7 @@ namespace Zalnodor {
         UInt32 GetAttributeByName([In,    Out]          ref ushort pwStreamNum,
                                   [In,    MarshalAs(UnmanagedType.LPWStr)]    string pszName,
                                   out                     WMT_ATTR_DATATYPE pType,
-                                        StringBuilder refValue,
+                                  [MarshalAs(UnmanagedType.LPWStr)] StringBuilder refValue,
                                   [In,    Out]          ref ushort pcbLength);
         /// <summary>
         /// Placeholders for SetAttribute through RemoveScript. They keep the vtable shape identical
