@@ -20,28 +20,28 @@ namespace Zalnodor
         /// WAV=8, FLAC=16.
         /// </summary>
         public static bool ShowDialog(string message, ref int mask) {
-            KMELite_ConfirmCreateDatabase dlg = new KMELite_ConfirmCreateDatabase();
+            using (KMELite_ConfirmCreateDatabase dlg = new KMELite_ConfirmCreateDatabase()) {
+                dlg.lblCaution.Text = message;
 
-            dlg.lblCaution.Text = message;
+                dlg.chkMp3.Checked = ((mask & 1) != 0);
+                dlg.chkWma.Checked = ((mask & 2) != 0);
+                dlg.chkWav.Checked = ((mask & 8) != 0);
+                dlg.chkM4a.Checked = ((mask & 4) != 0);
+                dlg.chkFlac.Checked = ((mask & 16) != 0);
 
-            dlg.chkMp3.Checked = ((mask & 1) != 0);
-            dlg.chkWma.Checked = ((mask & 2) != 0);
-            dlg.chkWav.Checked = ((mask & 8) != 0);
-            dlg.chkM4a.Checked = ((mask & 4) != 0);
-            dlg.chkFlac.Checked = ((mask & 16) != 0);
+                if (dlg.ShowDialog() == DialogResult.Yes) {
+                    // Rebuilt from scratch, so unknown bits are dropped; MP3 plus FLAC gives 17.
+                    mask = (dlg.chkMp3.Checked ? 1 : 0)
+                         | (dlg.chkWma.Checked ? 2 : 0)
+                         | (dlg.chkWav.Checked ? 8 : 0)
+                         | (dlg.chkM4a.Checked ? 4 : 0)
+                         | (dlg.chkFlac.Checked ? 16 : 0);
 
-            if (dlg.ShowDialog() == DialogResult.Yes) {
-                // Rebuilt from scratch, so unknown bits are dropped; MP3 plus FLAC gives 17.
-                mask = (dlg.chkMp3.Checked ? 1 : 0)
-                     | (dlg.chkWma.Checked ? 2 : 0)
-                     | (dlg.chkWav.Checked ? 8 : 0)
-                     | (dlg.chkM4a.Checked ? 4 : 0)
-                     | (dlg.chkFlac.Checked ? 16 : 0);
+                    return true;
+                }
 
-                return true;
+                return false;
             }
-
-            return false;
         }
 
         private void btnYes_Click(object sender, EventArgs e) {
