@@ -23,19 +23,19 @@ namespace Zalnodor
             using (KMELite_ConfirmCreateDatabase dlg = new KMELite_ConfirmCreateDatabase()) {
                 dlg.lblCaution.Text = message;
 
-                dlg.chkMp3.Checked = ((mask & 1) != 0);
-                dlg.chkWma.Checked = ((mask & 2) != 0);
-                dlg.chkWav.Checked = ((mask & 8) != 0);
-                dlg.chkM4a.Checked = ((mask & 4) != 0);
-                dlg.chkFlac.Checked = ((mask & 16) != 0);
+                dlg.chkMp3.Checked = ((mask & ImportFileTypeMaskValue.Mp3) != 0);
+                dlg.chkWma.Checked = ((mask & ImportFileTypeMaskValue.Wma) != 0);
+                dlg.chkWav.Checked = ((mask & ImportFileTypeMaskValue.Wav) != 0);
+                dlg.chkM4a.Checked = ((mask & ImportFileTypeMaskValue.M4a) != 0);
+                dlg.chkFlac.Checked = ((mask & ImportFileTypeMaskValue.Flac) != 0);
 
                 if (dlg.ShowDialog() == DialogResult.Yes) {
                     // Rebuilt from scratch, so unknown bits are dropped; MP3 plus FLAC gives 17.
-                    mask = (dlg.chkMp3.Checked ? 1 : 0)
-                         | (dlg.chkWma.Checked ? 2 : 0)
-                         | (dlg.chkWav.Checked ? 8 : 0)
-                         | (dlg.chkM4a.Checked ? 4 : 0)
-                         | (dlg.chkFlac.Checked ? 16 : 0);
+                    mask = (dlg.chkMp3.Checked ? ImportFileTypeMaskValue.Mp3 : 0)
+                         | (dlg.chkWma.Checked ? ImportFileTypeMaskValue.Wma : 0)
+                         | (dlg.chkWav.Checked ? ImportFileTypeMaskValue.Wav : 0)
+                         | (dlg.chkM4a.Checked ? ImportFileTypeMaskValue.M4a : 0)
+                         | (dlg.chkFlac.Checked ? ImportFileTypeMaskValue.Flac : 0);
 
                     return true;
                 }
