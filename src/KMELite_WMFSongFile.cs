@@ -61,7 +61,7 @@ namespace Zalnodor
               // The length passed in is one more than the buffer capacity.
               ushort titleLength = (ushort)(title.Capacity + 1);
               WMT_ATTR_DATATYPE datatype;
-              uint ret = (uint)headStr.GetAttributeByName(ref index, name, out datatype, title, ref titleLength);
+              headStr.GetAttributeByName(ref index, name, out datatype, title, ref titleLength);
             }
             catch (Exception)
             {
@@ -78,7 +78,7 @@ namespace Zalnodor
               ushort index = 0;
               ushort len = 4;
               WMT_ATTR_DATATYPE datatype;
-              uint ret = (uint)headBool.GetAttributeByName(ref index, name, out datatype, out b, ref len);
+              headBool.GetAttributeByName(ref index, name, out datatype, out b, ref len);
             }
             catch (Exception)
             {
@@ -88,7 +88,6 @@ namespace Zalnodor
 
           info.SONG_NAME = getHeaderString("Title");
           info.GENRE_NAME = getHeaderString("WM/Genre");
-          info.ALBUM_NAME = getHeaderString("WM/AlbumTitle");
           info.ALBUM_NAME = getHeaderString("WM/AlbumTitle");
           info.AUTHOR_NAME = getHeaderString("Author");
           info.ALBUM_ARTIST_NAME = getHeaderString("WM/AlbumArtist");
