@@ -10,7 +10,7 @@ using Zalnodor.Properties;
 namespace Zalnodor
 {
   /// <summary>
-  /// This class represents a height-audio AAC file.
+  /// This class represents an M4A (AAC) audio file.
   /// </summary>
   public class KMELite_M4ASongFile : ISongFile
   {
@@ -44,7 +44,6 @@ namespace Zalnodor
       //init
       ISongInfo info = new SongInfo();
       ManagedPathContext mpc = ManagedPathContext.Create();
-      mpc.GetManagedPath(mFilePath);
       //-- system info
       FileInfo fileInfo = new FileInfo(mFilePath);
       info.SONG_ID = mpc.GetManagedPath(mFilePath).UniqueID;
@@ -56,7 +55,7 @@ namespace Zalnodor
       // Default title, kept unless the file carries a title tag.
       info.SONG_NAME = Path.GetFileNameWithoutExtension(info.FILE_NAME);	// default title
       //-- open file
-      using (Zalnodor.Music.File.M4ATagEditor tagEditor = new Zalnodor.Music.File.M4ATagEditor(mFilePath, false)) {
+      using (M4ATagEditor tagEditor = new M4ATagEditor(mFilePath, false)) {
         // Returns null, not an empty info, for a file whose type is neither "M4A " nor "mp42";
         // callers must check.
         if (!tagEditor.FindType(new string[] { "M4A ", "mp42" })) {
@@ -150,10 +149,10 @@ namespace Zalnodor
       n = Math.Max(0, Math.Min(127, n));	// Keep in range.
       // Key is zero-padded to three digits; 7 becomes "Genre_007".
       string key = string.Format("Genre_{0:D3}", n);	// 'n' to 'Genre_###'
-      return Zalnodor.Properties.Resources.ResourceManager.GetString(key, Zalnodor.Properties.Resources.Culture);
+      return Resources.ResourceManager.GetString(key, Resources.Culture);
     }
 
-    public System.IO.BinaryReader getPCMReaderConvertedSampleRate(int originalSampleRate, int originalChannel, int originalBit) {
+    public BinaryReader getPCMReaderConvertedSampleRate(int originalSampleRate, int originalChannel, int originalBit) {
       return null;//not impli.
     }
 

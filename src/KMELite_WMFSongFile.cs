@@ -29,7 +29,6 @@ namespace Zalnodor
     {
       ISongInfo info = new SongInfo();
       ManagedPathContext mpc = ManagedPathContext.Create();
-      mpc.GetManagedPath(mFilePath);
 
       FileInfo fileInfo = new FileInfo(mFilePath);
       info.SONG_ID = mpc.GetManagedPath(mFilePath).UniqueID;
@@ -173,7 +172,7 @@ namespace Zalnodor
       throw new NotSupportedException();
     }
 
-    public System.IO.BinaryReader getPCMReaderConvertedSampleRate(int originalSampleRate, int originalChannel, int originalBit)
+    public BinaryReader getPCMReaderConvertedSampleRate(int originalSampleRate, int originalChannel, int originalBit)
     {
       return null;//not impli.
     }
