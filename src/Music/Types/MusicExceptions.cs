@@ -63,7 +63,7 @@ namespace Zalnodor.Music.Types
 			_errorType = errorType;
 		}
 
-		public MusicFileException(string musicFile, ErrorType errorType, string message, Exception innterException) : base(message, innterException)
+		public MusicFileException(string musicFile, ErrorType errorType, string message, Exception innerException) : base(message, innerException)
 		{
 			_musicFile = musicFile;
 			_errorType = errorType;
@@ -219,8 +219,8 @@ namespace Zalnodor.Music.Types
 		/// <param name="databaseFile">The target database file.</param>
 		/// <param name="errorType">Type of error.</param>
 		/// <param name="message">Error message.</param>
-		/// <param name="innterException">The information will be merged into innterException.Message</param>
-		public MusicDatabaseException(string databaseFile, ErrorType errorType, string message, Exception innterException) : base(message, innterException)
+		/// <param name="innerException">The information will be merged into innerException.Message</param>
+		public MusicDatabaseException(string databaseFile, ErrorType errorType, string message, Exception innerException) : base(message, innerException)
 		{
 			_databaseFile = databaseFile;
 			_errorType = errorType;
@@ -288,7 +288,7 @@ namespace Zalnodor.Music.Types
 		/// </summary>
 		/// <param name="databaseFile">The database file that generated the exception.</param>
 		/// <param name="tableName">Table name</param>
-		public MusicRecordException(string databaseFile, string tableName, ErrorType errorType, string message, Exception innterException) : base(message, innterException)
+		public MusicRecordException(string databaseFile, string tableName, ErrorType errorType, string message, Exception innerException) : base(message, innerException)
 		{
 			_databaseFile = databaseFile;
 			_tableName = tableName;
@@ -369,8 +369,8 @@ namespace Zalnodor.Music.Types
 		/// <param name="tableName">テーブル名称です。</param>
 		/// <param name="errorType">エラータイプです。</param>
 		/// <param name="message">エラーメッセージです。</param>
-		/// <param name="innterException">内部例外オブジェクトです。</param>
-		public VoiceIndexRecordException(string databaseFile, string tableName, ErrorType errorType, string message, Exception innterException) : base(message, innterException)
+		/// <param name="innerException">内部例外オブジェクトです。</param>
+		public VoiceIndexRecordException(string databaseFile, string tableName, ErrorType errorType, string message, Exception innerException) : base(message, innerException)
 		{
 			_databaseFile = databaseFile;
 			_tableName = tableName;

@@ -30,7 +30,7 @@ namespace Zalnodor.Music.Types
     ///  - 上記ファイルを削除する
     /// </summary>
     public delegate FileSyncAnswer FileSyncCallback(
-        FileSyncProblem probrem,
+        FileSyncProblem problem,
         string readFile,
         string writeFile,
         Exception exception

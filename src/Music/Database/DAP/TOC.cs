@@ -29,7 +29,7 @@ namespace Zalnodor.Music.Database.DAP {
         public const int PlaylistTrackIdPointer = 22;
         public const int AlbumArtInfoPointer = 23;
         public const int AlbumArtPathPointer = 24;
-        public const int AlbumVolulmePointer = 25;
+        public const int AlbumVolumePointer = 25;
         public const int TrackInfoPointer2 = 26;
         public const int ExtendBrowsToc = 27;
         public const int VoiceIndexTocPointer = 28;
